@@ -1,0 +1,22 @@
+namespace UnityEngine {
+	/// <summary>
+	/// Stand-in for Unity's Component: a part of a GameObject, named after it.
+	/// </summary>
+	public class Component : Object {
+		public GameObject gameObject { get; internal set; }
+		public Transform transform { get { return gameObject.transform; } }
+
+		public override string name  {
+			get { return gameObject.name; }
+			set { gameObject.name = value; }
+		}
+
+		public T GetComponent<T>() where T : Component  {
+			return gameObject.GetComponent<T>();
+		}
+
+		internal Component Clone()  {
+			return (Component)MemberwiseClone();
+		}
+	}
+}

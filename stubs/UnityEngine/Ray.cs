@@ -1,0 +1,14 @@
+namespace UnityEngine {
+	/// <summary>
+	/// Stand-in for Unity's Ray: an origin and a direction of length 1.
+	/// </summary>
+	public struct Ray {
+		public Vector3 origin;
+		public Vector3 direction;
+
+		public Ray(Vector3 origin, Vector3 direction)  {
+			this.origin = origin;
+			this.direction = direction.normalized;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+
+namespace UnityEngine {
+	/// <summary>
+	/// Stand-in for Unity's Vector2: a point on the screen.
+	/// </summary>
+	public struct Vector2 {
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y)  {
+			this.x = x;
+			this.y = y;
+		}
+
+		public static float Distance(Vector2 a, Vector2 b)  {
+			return MathF.Sqrt((a.x-b.x)*(a.x-b.x) + (a.y-b.y)*(a.y-b.y));
+		}
+
+		public static implicit operator Vector2(Vector3 v)  {
+			return new Vector2(v.x, v.y);
+		}
+	}
+}
