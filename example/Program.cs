@@ -147,6 +147,7 @@ public static class Program {
 					goto default;
 				}
 				FbEvents.ShareEnded(argument=="ok" ? null : argument.Substring(6));
+				Console.WriteLine("FbFunctions.logMessage=" + FbFunctions.logMessage.Replace("\n", "\\n"));
 				break;
 			case "wait":
 				for(int i=0; i<int.Parse(argument); i++)  {

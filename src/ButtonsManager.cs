@@ -99,6 +99,8 @@ public class ButtonsManager : MonoBehaviour {
 		// exist when this starts. Buttons check cameraInAnimation before acting.
 		cameraAnimation=GameObject.Find("Main CameraAll").GetComponent<CameraAnimationUpgrade>();
 		mainCamera = GameObject.Find("Main Camera");
+		FbEvents.onShareSuccess += ShareSuccess;
+		FbEvents.onErrorMessage += ErrorOnFacebookCall;
 	}
 	
 	void Update () {
@@ -122,6 +124,9 @@ public class ButtonsManager : MonoBehaviour {
 					exitScreen.transform.parent=GameObject.Find("Main Camera").transform;
 					exitScreen.transform.localPosition=new Vector3(0,0,1);
 					exitScreen.transform.localEulerAngles=Vector3.zero;
+					// Looked up, not hidden, so that No can show them again.
+					titleAlignLeft = GameObject.Find("Left");
+					titleAlignRight = GameObject.Find("Right");
 					interfataDeschisa=true;
 				}
 			}
@@ -469,9 +474,8 @@ public class ButtonsManager : MonoBehaviour {
 									GeneralScript.soundManagerRef.stopFxSounds();
 								}
 									Destroy(GameObject.Find("StatsMenu(Clone)"));
-									// titleAlignLeft and titleAlignRight must already be set by an
-									// earlier Options or Stats press. The exit screen opened by
-									// Escape does not set them.
+									// titleAlignLeft and titleAlignRight were set when the Stats
+									// menu opened.
 									titleAlignLeft.SetActive(true);
 									titleAlignRight.SetActive(true);
 									interfataDeschisa=false;

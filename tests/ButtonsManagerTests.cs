@@ -102,9 +102,26 @@ public class ButtonsManagerTests {
 	}
 
 	[Fact]
-	public void YesOnTheExitScreenQuits()  {
+	public void ExitScreenNoClosesItAndYesQuits()  {
 		Program.Start(false);
-		Assert.Contains("Quit" + Environment.NewLine, Run("tap CloseIntro", "escape", "tap Yes"));
+		string state = Run("tap CloseIntro", "escape", "tap No");
+		Assert.Contains("modal=False", state);
+		Assert.Contains("open= ", state);
+		Assert.NotNull(GameObject.Find("Left"));
+		Assert.Contains("Quit" + Environment.NewLine, Run("escape", "tap Yes"));
+		Program.Start(true);
+		Assert.Contains("open=ExitScreen(Clone) ", Run("click CloseIntro", "escape", "click No", "escape"));
+	}
+
+	[Fact]
+	public void ShareEndReachesTheLogAndAnalytics()  {
+		FbFunctions.logMessage = "";
+		Program.Start(false);
+		Assert.Contains("GA design event FB: Succes", Run("share ok"));
+		Assert.Contains("Share Success", FbFunctions.logMessage);
+		Program.Start(false);
+		Assert.Contains("GA design event FB: Error", Run("share error Timeout"));
+		Assert.Contains("Error on facebook call\n Timeout", FbFunctions.logMessage);
 	}
 
 	[Fact]
