@@ -174,8 +174,9 @@ public class ButtonsManager : MonoBehaviour {
 							// buttonPress is the part of the collider name after the first
 							// underscore. For example, "btn_Garage" gives "Garage". A name with no
 							// underscore gives IndexOf = -1, so Substring(0) returns the whole
-							// name.
-							this.buttonPress=hit.collider.name.Substring(hit.collider.name.IndexOf("_")+1);
+							// name. A collider named "loading" leaves buttonPress unchanged.
+							if(hit.collider.name!="loading")
+								this.buttonPress=hit.collider.name.Substring(hit.collider.name.IndexOf("_")+1);
 							if(hit.collider.name.Contains("play"))  {
 								playButton=true;
 							}
