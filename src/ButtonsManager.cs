@@ -338,7 +338,7 @@ public class ButtonsManager : MonoBehaviour {
 								// These button references are set only by OptionsButton. They
 								// exist once the audio menu has been opened.
 								musicButonStop.SetActive(false);
-								musicButonPlay.SetActive(true);;
+								musicButonPlay.SetActive(true);
 							}	
 							if(hit.collider.name=="StopFx")  {
 								GeneralScript.soundManagerRef.AddFxSound ("hitbutton",false,1);
@@ -692,7 +692,7 @@ public class ButtonsManager : MonoBehaviour {
 							stopMusic=1;
 							soundManager.stopLoopSounds();
 							musicButonStop.SetActive(false);
-							musicButonPlay.SetActive(true);;
+							musicButonPlay.SetActive(true);
 						}	
 						
 						if(hit.collider.name=="StopFx")  {
