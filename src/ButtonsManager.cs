@@ -39,11 +39,11 @@ public class ButtonsManager : MonoBehaviour {
 	/// </summary>
 	Vector2 pozitieInitiala;
 	GameObject popUpBuy;
+	bool buttonPressed=true;
 	/// <summary>
 	/// When pressed, the purchase flags record which upgrade the open PopUpBuy is for. YesBuy
 	/// charges for whichever flag is set, and YesBuy or NoBuy clears it.
 	/// </summary>
-	bool buttonPressed=true;
 	bool boolEngine;
 	bool boolFuel;
 	bool boolWheels;
@@ -55,11 +55,11 @@ public class ButtonsManager : MonoBehaviour {
 	FbFunctions FbFunctionsRef;
 	CameraAnimationUpgrade cameraAnimation;
 	GameObject mainCamera;
+	public static bool shareScore;
 	/// <summary>
 	/// Sprite drawn by OnGUI in place of the system cursor. It switches between normal and link
 	/// depending on whether the mouse is over ButtonLayers.
 	/// </summary>
-	public static bool shareScore;
 	public Texture2D myCursor;
 	public Texture2D normal;
 	public Texture2D link;
